@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace LayerRenameSort
@@ -126,13 +129,20 @@ namespace LayerRenameSort
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool GetAllJobList()
         {
+            Gen.GEN.Vof();
+            int status = Gen.GEN.Com("DO_INFO -t root -m script -d JOBS_LIST");
+            Gen.GEN.Von();
+            if (status != 0)
+                return false;
+            allJobList.Clear();
+            allJobList.AddRange(Gen.GEN.Info("gJOBS_LIST"));
             return true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool double_equals(double a, double b)
         {
-            return true;
+            return Math.Abs(a - b) < ZERO;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -158,12 +168,101 @@ namespace LayerRenameSort
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool GetStepInfo(string job, string step)
         {
+            Gen.GEN.Vof();
+            int status = Gen.GEN.Com("DO_INFO -t step -e " + job + "/" + step + " -m script");
+            Gen.GEN.Von();
+            if (status != 0)
+                return false;
+            Func<string, List<double>> numbers = name => Gen.GEN.Info(name).ConvertAll(v => double.Parse(v, CultureInfo.InvariantCulture));
+            gREPEATstep.Clear();
+            gREPEATstep.AddRange(Gen.GEN.Info("gREPEATstep"));
+            gREPEATmirror.Clear();
+            gREPEATmirror.AddRange(Gen.GEN.Info("gREPEATmirror"));
+            gREPEATangle.Clear();
+            gREPEATangle.AddRange(Gen.GEN.Info("gREPEATangle").ConvertAll(int.Parse));
+            gREPEATxa.Clear();
+            gREPEATxa.AddRange(numbers("gREPEATxa"));
+            gREPEATya.Clear();
+            gREPEATya.AddRange(numbers("gREPEATya"));
+            gREPEATxmin.Clear();
+            gREPEATxmin.AddRange(numbers("gREPEATxmin"));
+            gREPEATymin.Clear();
+            gREPEATymin.AddRange(numbers("gREPEATymin"));
+            gREPEATxmax.Clear();
+            gREPEATxmax.AddRange(numbers("gREPEATxmax"));
+            gREPEATymax.Clear();
+            gREPEATymax.AddRange(numbers("gREPEATymax"));
+            gSR_LIMITSxmin = numbers("gSR_LIMITSxmin")[0];
+            gSR_LIMITSymin = numbers("gSR_LIMITSymin")[0];
+            gSR_LIMITSxmax = numbers("gSR_LIMITSxmax")[0];
+            gSR_LIMITSymax = numbers("gSR_LIMITSymax")[0];
+            gPROF_LIMITSxmin = numbers("gPROF_LIMITSxmin")[0];
+            gPROF_LIMITSymin = numbers("gPROF_LIMITSymin")[0];
+            gPROF_LIMITSxmax = numbers("gPROF_LIMITSxmax")[0];
+            gPROF_LIMITSymax = numbers("gPROF_LIMITSymax")[0];
+            gPROF_LENGTH = numbers("gPROF_LENGTH")[0];
+            panel_widesize = gPROF_LIMITSxmax - gPROF_LIMITSxmin;
+            panel_highsize = gPROF_LIMITSymax - gPROF_LIMITSymin;
+            up_wide = gPROF_LIMITSymax - gSR_LIMITSymax;
+            down_wide = gSR_LIMITSymin - gPROF_LIMITSymin;
+            left_wide = gSR_LIMITSxmin - gPROF_LIMITSxmin;
+            right_wide = gPROF_LIMITSxmax - gSR_LIMITSxmax;
+            updown_minwide = Math.Min(up_wide, down_wide);
+            leftright_minwide = Math.Min(left_wide, right_wide);
             return true;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static bool GetMatrixInfo(string job)
         {
+            Gen.GEN.Vof();
+            int status = Gen.GEN.Com("DO_INFO -t matrix -e " + job + "/matrix -m script");
+            Gen.GEN.Von();
+            if (status != 0)
+                return false;
+            gROWname.Clear();
+            gROWname.AddRange(Gen.GEN.Info("gROWname"));
+            gROWcontext.Clear();
+            gROWcontext.AddRange(Gen.GEN.Info("gROWcontext"));
+            gROWlayer_type.Clear();
+            gROWlayer_type.AddRange(Gen.GEN.Info("gROWlayer_type"));
+            gROWpolarity.Clear();
+            gROWpolarity.AddRange(Gen.GEN.Info("gROWpolarity"));
+            gROWside.Clear();
+            gROWside.AddRange(Gen.GEN.Info("gROWside"));
+            gROWfoil_side.Clear();
+            gROWfoil_side.AddRange(Gen.GEN.Info("gROWfoil_side"));
+            gCOLstep_name.Clear();
+            gCOLstep_name.AddRange(Gen.GEN.Info("gCOLstep_name"));
+            layer_sequence.Clear();
+            drillLayerList.Clear();
+            routLayerList.Clear();
+            signalLayerList.Clear();
+            outsignalLayerList.Clear();
+            insignalLayerList.Clear();
+            inpowerLayerList.Clear();
+            for (int i = 0; i < gROWname.Count; i++)
+            {
+                layer_sequence[gROWname[i]] = i + 1;
+                string type = gROWlayer_type[i];
+                if (gROWcontext[i] != "board")
+                    continue;
+                if (type == "drill")
+                    drillLayerList.Add(gROWname[i]);
+                else if (type == "rout")
+                    routLayerList.Add(gROWname[i]);
+                else if (type == "signal" || type == "power_ground" || type == "mixed")
+                {
+                    signalLayerList.Add(gROWname[i]);
+                    if (gROWside[i] == "top" || gROWside[i] == "bottom")
+                        outsignalLayerList.Add(gROWname[i]);
+                    else if (type == "power_ground")
+                        inpowerLayerList.Add(gROWname[i]);
+                    else
+                        insignalLayerList.Add(gROWname[i]);
+                }
+            }
+            layer_sum = signalLayerList.Count;
             return true;
         }
 
@@ -180,6 +279,11 @@ namespace LayerRenameSort
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void AutoChangeToNewLayer(List<string> layerlist, string type)
         {
+            for (int i = 0; i < layerlist.Count; i++)
+            {
+                int place = signalLayerList.IndexOf(layerlist[i]);
+                selnewLayer.Add(type + (place >= 0 ? place + 1 : i + 1));
+            }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
