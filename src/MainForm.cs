@@ -148,6 +148,13 @@ namespace LayerRenameSort
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void MainForm_Load(object a, EventArgs b)
         {
+            textBox1.Text = JOB;
+            textBox2.Text = STEP;
+            GetAllJobList();
+            listBox1.Items.AddRange(allJobList.ToArray());
+            GetStepInfo(JOB, STEP);
+            GetMatrixInfo(JOB);
+            GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -158,11 +165,13 @@ namespace LayerRenameSort
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void button2_Click(object a, EventArgs b)
         {
+            Close();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MainForm()
         {
+            InitializeComponent();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -174,24 +183,20 @@ namespace LayerRenameSort
             if (status != 0)
                 return false;
             Func<string, List<double>> numbers = name => Gen.GEN.Info(name).ConvertAll(v => double.Parse(v, CultureInfo.InvariantCulture));
-            gREPEATstep.Clear();
-            gREPEATstep.AddRange(Gen.GEN.Info("gREPEATstep"));
-            gREPEATmirror.Clear();
-            gREPEATmirror.AddRange(Gen.GEN.Info("gREPEATmirror"));
-            gREPEATangle.Clear();
-            gREPEATangle.AddRange(Gen.GEN.Info("gREPEATangle").ConvertAll(int.Parse));
-            gREPEATxa.Clear();
-            gREPEATxa.AddRange(numbers("gREPEATxa"));
-            gREPEATya.Clear();
-            gREPEATya.AddRange(numbers("gREPEATya"));
-            gREPEATxmin.Clear();
-            gREPEATxmin.AddRange(numbers("gREPEATxmin"));
-            gREPEATymin.Clear();
-            gREPEATymin.AddRange(numbers("gREPEATymin"));
-            gREPEATxmax.Clear();
-            gREPEATxmax.AddRange(numbers("gREPEATxmax"));
-            gREPEATymax.Clear();
-            gREPEATymax.AddRange(numbers("gREPEATymax"));
+            void Refill<T>(List<T> list, List<T> values)
+            {
+                list.Clear();
+                list.AddRange(values);
+            }
+            Refill(gREPEATstep, Gen.GEN.Info("gREPEATstep"));
+            Refill(gREPEATmirror, Gen.GEN.Info("gREPEATmirror"));
+            Refill(gREPEATangle, Gen.GEN.Info("gREPEATangle").ConvertAll(int.Parse));
+            Refill(gREPEATxa, numbers("gREPEATxa"));
+            Refill(gREPEATya, numbers("gREPEATya"));
+            Refill(gREPEATxmin, numbers("gREPEATxmin"));
+            Refill(gREPEATymin, numbers("gREPEATymin"));
+            Refill(gREPEATxmax, numbers("gREPEATxmax"));
+            Refill(gREPEATymax, numbers("gREPEATymax"));
             gSR_LIMITSxmin = numbers("gSR_LIMITSxmin")[0];
             gSR_LIMITSymin = numbers("gSR_LIMITSymin")[0];
             gSR_LIMITSxmax = numbers("gSR_LIMITSxmax")[0];
@@ -220,46 +225,40 @@ namespace LayerRenameSort
             Gen.GEN.Von();
             if (status != 0)
                 return false;
-            gROWname.Clear();
-            gROWname.AddRange(Gen.GEN.Info("gROWname"));
-            gROWcontext.Clear();
-            gROWcontext.AddRange(Gen.GEN.Info("gROWcontext"));
-            gROWlayer_type.Clear();
-            gROWlayer_type.AddRange(Gen.GEN.Info("gROWlayer_type"));
-            gROWpolarity.Clear();
-            gROWpolarity.AddRange(Gen.GEN.Info("gROWpolarity"));
-            gROWside.Clear();
-            gROWside.AddRange(Gen.GEN.Info("gROWside"));
-            gROWfoil_side.Clear();
-            gROWfoil_side.AddRange(Gen.GEN.Info("gROWfoil_side"));
-            gCOLstep_name.Clear();
-            gCOLstep_name.AddRange(Gen.GEN.Info("gCOLstep_name"));
+            void Refill(List<string> list, string name)
+            {
+                list.Clear();
+                list.AddRange(Gen.GEN.Info(name));
+            }
+            Refill(gROWname, "gROWname");
+            Refill(gROWcontext, "gROWcontext");
+            Refill(gROWlayer_type, "gROWlayer_type");
+            Refill(gROWpolarity, "gROWpolarity");
+            Refill(gROWside, "gROWside");
+            Refill(gROWfoil_side, "gROWfoil_side");
+            Refill(gCOLstep_name, "gCOLstep_name");
             layer_sequence.Clear();
-            drillLayerList.Clear();
-            routLayerList.Clear();
-            signalLayerList.Clear();
-            outsignalLayerList.Clear();
-            insignalLayerList.Clear();
-            inpowerLayerList.Clear();
+            foreach (List<string> list in new[] { drillLayerList, routLayerList, signalLayerList, outsignalLayerList, insignalLayerList, inpowerLayerList })
+                list.Clear();
             for (int i = 0; i < gROWname.Count; i++)
             {
-                layer_sequence[gROWname[i]] = i + 1;
-                string type = gROWlayer_type[i];
+                string name = gROWname[i], type = gROWlayer_type[i];
+                layer_sequence[name] = i + 1;
                 if (gROWcontext[i] != "board")
                     continue;
                 if (type == "drill")
-                    drillLayerList.Add(gROWname[i]);
+                    drillLayerList.Add(name);
                 else if (type == "rout")
-                    routLayerList.Add(gROWname[i]);
+                    routLayerList.Add(name);
                 else if (type == "signal" || type == "power_ground" || type == "mixed")
                 {
-                    signalLayerList.Add(gROWname[i]);
+                    signalLayerList.Add(name);
                     if (gROWside[i] == "top" || gROWside[i] == "bottom")
-                        outsignalLayerList.Add(gROWname[i]);
+                        outsignalLayerList.Add(name);
                     else if (type == "power_ground")
-                        inpowerLayerList.Add(gROWname[i]);
+                        inpowerLayerList.Add(name);
                     else
-                        insignalLayerList.Add(gROWname[i]);
+                        insignalLayerList.Add(name);
                 }
             }
             layer_sum = signalLayerList.Count;
@@ -269,11 +268,50 @@ namespace LayerRenameSort
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void SetDataGridOldNewLayer()
         {
+            dataGridView1.Rows.Clear();
+            for (int i = 0; i < LayerlistOLD.Count; i++)
+                dataGridView1.Rows.Add(LayerlistOLD[i], selnewLayer[i]);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void GetFormInfoChangeToNewLayer()
         {
+            LayerlistOLD = new List<string>();
+            selnewLayer.Clear();
+            if (radioButton1.Checked || radioButton2.Checked)
+                foreach (string layer in signalLayerList)
+                {
+                    LayerlistOLD.Add(layer);
+                    if (outsignalLayerList.Contains(layer) && radioButton5.Checked)
+                        selnewLayer.Add(layer);
+                    else
+                        AutoChangeToNewLayer(new List<string> { layer }, outsignalLayerList.Contains(layer) ? textBox3.Text : inpowerLayerList.Contains(layer) ? textBox5.Text : textBox4.Text);
+                }
+            if (radioButton1.Checked || radioButton3.Checked)
+            {
+                LayerlistOLD.AddRange(drillLayerList);
+                AutoChangeToNewLayer(drillLayerList, textBox6.Text);
+            }
+            if (radioButton1.Checked || radioButton9.Checked)
+            {
+                LayerlistOLD.AddRange(routLayerList);
+                AutoChangeToNewLayer(routLayerList, textBox7.Text);
+            }
+            if (checkBox2.Checked)
+                foreach (string layer in gROWname.Except(LayerlistOLD).ToList())
+                {
+                    LayerlistOLD.Add(layer);
+                    selnewLayer.Add(layer);
+                }
+            List<string[]> pairs = LayerlistOLD.Zip(selnewLayer, (o, n) => new[] { o, n }).ToList();
+            if (radioButton7.Checked)
+                pairs = pairs.OrderBy(p => p[1], StringComparer.Ordinal).ToList();
+            if (radioButton8.Checked)
+                pairs = pairs.OrderBy(p => layer_sequence[p[0]]).ToList();
+            LayerlistOLD = pairs.ConvertAll(p => p[0]);
+            selnewLayer.Clear();
+            selnewLayer.AddRange(pairs.Select(p => p[1]));
+            SetDataGridOldNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -289,51 +327,61 @@ namespace LayerRenameSort
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void button3_Click(object a, EventArgs b)
         {
+            GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void radioButton1_CheckedChanged(object a, EventArgs b)
         {
+            GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void radioButton2_CheckedChanged(object a, EventArgs b)
         {
+            GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void radioButton3_CheckedChanged(object a, EventArgs b)
         {
+            GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void radioButton4_CheckedChanged(object a, EventArgs b)
         {
+            GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void radioButton5_CheckedChanged(object a, EventArgs b)
         {
+            GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void radioButton6_CheckedChanged(object a, EventArgs b)
         {
+            GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void radioButton7_CheckedChanged(object a, EventArgs b)
         {
+            GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void radioButton8_CheckedChanged(object a, EventArgs b)
         {
+            GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void radioButton9_CheckedChanged(object a, EventArgs b)
         {
+            GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -345,11 +393,150 @@ namespace LayerRenameSort
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
+            label1 = new Label();
+            textBox1 = new TextBox();
+            label2 = new Label();
+            textBox2 = new TextBox();
+            dataGridView1 = new DataGridView();
+            label3 = new Label();
+            textBox3 = new TextBox();
+            label4 = new Label();
+            textBox4 = new TextBox();
+            label5 = new Label();
+            textBox5 = new TextBox();
+            label6 = new Label();
+            textBox6 = new TextBox();
+            label7 = new Label();
+            textBox7 = new TextBox();
+            radioButton1 = new RadioButton();
+            radioButton2 = new RadioButton();
+            radioButton3 = new RadioButton();
+            radioButton9 = new RadioButton();
+            checkBox2 = new CheckBox();
+            groupBox1 = new GroupBox();
+            radioButton4 = new RadioButton();
+            radioButton5 = new RadioButton();
+            groupBox2 = new GroupBox();
+            radioButton6 = new RadioButton();
+            radioButton7 = new RadioButton();
+            radioButton8 = new RadioButton();
+            listBox1 = new ListBox();
+            checkBox1 = new CheckBox();
+            button3 = new Button();
+            button1 = new Button();
+            button2 = new Button();
+            oldLayerColumn = new DataGridViewTextBoxColumn();
+            newLayerColumn = new DataGridViewTextBoxColumn();
+            this.SuspendLayout();
+            label1.Location = new Point(12, 15);
+            label1.Text = "Job";
+            textBox1.Location = new Point(115, 12);
+            textBox1.ReadOnly = true;
+            label2.Location = new Point(230, 15);
+            label2.Text = "Step";
+            textBox2.Location = new Point(335, 12);
+            textBox2.ReadOnly = true;
+            dataGridView1.Location = new Point(12, 45);
+            dataGridView1.Size = new Size(300, 400);
+            dataGridView1.AllowUserToAddRows = false;
+            dataGridView1.Columns.AddRange(new DataGridViewColumn[] { oldLayerColumn, newLayerColumn });
+            oldLayerColumn.HeaderText = "Old layer";
+            oldLayerColumn.ReadOnly = true;
+            newLayerColumn.HeaderText = "New layer";
+            label3.Location = new Point(330, 48);
+            label3.Text = "Outer";
+            textBox3.Location = new Point(430, 45);
+            textBox3.Text = "l";
+            label4.Location = new Point(330, 74);
+            label4.Text = "Inner signal";
+            textBox4.Location = new Point(430, 71);
+            textBox4.Text = "l";
+            label5.Location = new Point(330, 100);
+            label5.Text = "Inner power";
+            textBox5.Location = new Point(430, 97);
+            textBox5.Text = "l";
+            label6.Location = new Point(330, 126);
+            label6.Text = "Drill";
+            textBox6.Location = new Point(430, 123);
+            textBox6.Text = "drl";
+            label7.Location = new Point(330, 152);
+            label7.Text = "Rout";
+            textBox7.Location = new Point(430, 149);
+            textBox7.Text = "rout";
+            radioButton1.Location = new Point(330, 180);
+            radioButton1.Checked = true;
+            radioButton1.Text = "Board layers";
+            radioButton1.CheckedChanged += radioButton1_CheckedChanged;
+            radioButton2.Location = new Point(330, 204);
+            radioButton2.Text = "Signal layers";
+            radioButton2.CheckedChanged += radioButton2_CheckedChanged;
+            radioButton3.Location = new Point(330, 228);
+            radioButton3.Text = "Drill layers";
+            radioButton3.CheckedChanged += radioButton3_CheckedChanged;
+            radioButton9.Location = new Point(330, 252);
+            radioButton9.Text = "Rout layers";
+            radioButton9.CheckedChanged += radioButton9_CheckedChanged;
+            checkBox2.Location = new Point(330, 276);
+            checkBox2.Text = "Other layers";
+            groupBox1.Location = new Point(470, 175);
+            groupBox1.Size = new Size(130, 70);
+            groupBox1.Controls.AddRange(new Control[] { radioButton4, radioButton5 });
+            groupBox1.Text = "Outer layers";
+            radioButton4.Location = new Point(10, 18);
+            radioButton4.Checked = true;
+            radioButton4.Text = "Rename";
+            radioButton4.CheckedChanged += radioButton4_CheckedChanged;
+            radioButton5.Location = new Point(10, 42);
+            radioButton5.Text = "Keep names";
+            radioButton5.CheckedChanged += radioButton5_CheckedChanged;
+            groupBox2.Location = new Point(470, 250);
+            groupBox2.Size = new Size(130, 95);
+            groupBox2.Controls.AddRange(new Control[] { radioButton6, radioButton7, radioButton8 });
+            groupBox2.Text = "Sort";
+            radioButton6.Location = new Point(10, 18);
+            radioButton6.Checked = true;
+            radioButton6.Text = "By type";
+            radioButton6.CheckedChanged += radioButton6_CheckedChanged;
+            radioButton7.Location = new Point(10, 42);
+            radioButton7.Text = "By name";
+            radioButton7.CheckedChanged += radioButton7_CheckedChanged;
+            radioButton8.Location = new Point(10, 66);
+            radioButton8.Text = "No sort";
+            radioButton8.CheckedChanged += radioButton8_CheckedChanged;
+            listBox1.Location = new Point(330, 355);
+            listBox1.Size = new Size(270, 95);
+            listBox1.SelectionMode = SelectionMode.MultiExtended;
+            checkBox1.Location = new Point(330, 458);
+            checkBox1.AutoSize = true;
+            checkBox1.Text = "Also rename the selected jobs";
+            button3.Location = new Point(12, 455);
+            button3.Text = "Apply names";
+            button3.Click += button3_Click;
+            button1.Location = new Point(110, 455);
+            button1.Text = "Rename";
+            button1.Click += button1_Click;
+            button2.Location = new Point(208, 455);
+            button2.Text = "Close";
+            button2.Click += button2_Click;
+            this.ClientSize = new Size(615, 495);
+            this.Controls.AddRange(new Control[] {
+                label1, textBox1, label2, textBox2, dataGridView1, label3,
+                textBox3, label4, textBox4, label5, textBox5, label6,
+                textBox6, label7, textBox7, radioButton1, radioButton2,
+                radioButton3, radioButton9, checkBox2, groupBox1, groupBox2,
+                listBox1, checkBox1, button3, button1, button2 });
+            this.Text = "Layer rename and sort";
+            this.Load += MainForm_Load;
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

@@ -1,25 +1,20 @@
 using System;
 using System.IO;
+using Microsoft.VisualBasic.FileIO;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace LayerRenameSort.Tests
 {
-    /// <summary>Gives each test a fresh copy of stubs/jobs as the host's database.</summary>
+    /// <summary>Each test gets a fresh copy of stubs/jobs.</summary>
     public abstract class JobsTest : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 
         protected JobsTest()
         {
-            string from = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/jobs"));
-            foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
-            {
-                string target = dir + file.Substring(from.Length);
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(file, target);
-            }
+            FileSystem.CopyDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/jobs"), dir);
             Environment.SetEnvironmentVariable("JOBS_DIR", dir);
         }
 

@@ -1,8 +1,5 @@
-// STAND-IN for the PCB CAM host's SyvoBex library, which talks to the running host; the host is
-// not rebuilt here. This one keeps a job database in plain files under JOBS_DIR (default
-// stubs/jobs): a folder per job holding `matrix` and one file per step, each of lines
-// `gNAME=value value ...`. It prints every command as the host's log and carries out only the
-// commands that LayerRenameSort sends. Each file is read once; changes stay in memory.
+// STAND-IN for the CAM host's SyvoBex library (the host is not rebuilt): jobs in plain files under
+// JOBS_DIR (default stubs/jobs), read once, changed in memory; prints and does what this program sends.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,20 +14,11 @@ namespace SyvoBex
         private Dictionary<string, List<string>> answer = new Dictionary<string, List<string>>();
         private bool off;
 
-        public Gencom GEN
-        {
-            get { return this; }
-        }
+        public Gencom GEN { get { return this; } }
 
-        public void Vof()
-        {
-            off = true;
-        }
+        public void Vof() { off = true; }
 
-        public void Von()
-        {
-            off = false;
-        }
+        public void Von() { off = false; }
 
         public List<string> Info(string name)
         {
@@ -63,30 +51,26 @@ namespace SyvoBex
         {
             string path = Path.GetFullPath(Path.Combine(Dir(), job, name));
             if (!files.ContainsKey(path))
-            {
-                if (!File.Exists(path))
-                    throw new InvalidOperationException("no such entity: " + job + "/" + name);
                 files[path] = File.ReadAllLines(path).Where(l => l.Contains("=")).ToDictionary(
                     l => l.Substring(0, l.IndexOf('=')),
                     l => l.Substring(l.IndexOf('=') + 1).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList());
-            }
             return files[path];
         }
 
         private void Run(string command)
         {
             string[] words = command.Split(' ');
-            if (words[0] == "DO_INFO" && words[1] == "-t" && words[2] == "root")
+            if (command.StartsWith("DO_INFO -t root "))
             {
-                answer = new Dictionary<string, List<string>>();
-                answer["gJOBS_LIST"] = Directory.GetDirectories(Dir()).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToList();
+                List<string> jobs = Directory.GetDirectories(Dir()).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToList();
+                answer = new Dictionary<string, List<string>> { { "gJOBS_LIST", jobs } };
                 return;
             }
-            if (words[0] == "DO_INFO" && words[1] == "-t" && words[3] == "-e")
+            if (command.StartsWith("DO_INFO -t ") && words[3] == "-e")
             {
                 string[] entity = words[4].Split('/');
-                if (entity.Length != 2 || (words[2] == "matrix") != (entity[1] == "matrix") || (words[2] != "matrix" && words[2] != "step"))
-                    throw new InvalidOperationException("no such entity: " + words[4]);
+                if (words[2] != (entity[1] == "matrix" ? "matrix" : "step"))
+                    throw new InvalidOperationException("no such entity");
                 answer = Entity(entity[0], entity[1]).ToDictionary(p => p.Key, p => p.Value);
                 return;
             }
@@ -98,7 +82,7 @@ namespace SyvoBex
             {
                 int row = names.IndexOf(args["layer"]);
                 if (row < 0 || names.Contains(args["new_name"]))
-                    throw new InvalidOperationException("cannot rename " + args["layer"] + " to " + args["new_name"]);
+                    throw new InvalidOperationException("cannot rename " + args["layer"]);
                 names[row] = args["new_name"];
             }
             else if (parts[0] == "matrix_move_row")
