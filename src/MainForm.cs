@@ -160,6 +160,44 @@ namespace LayerRenameSort
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void button1_Click(object a, EventArgs b)
         {
+            if (!GetGridNewLayer())
+                return;
+            List<string> jobs = new List<string> { JOB };
+            if (checkBox1.Checked)
+                jobs.AddRange(listBox1.SelectedItems.Cast<string>().Where(j => j != JOB));
+            foreach (string job in jobs)
+            {
+                if (job != JOB)
+                {
+                    if (!GetMatrixInfo(job))
+                        continue;
+                    GetFormInfoChangeToNewLayer();
+                    if (!GetGridNewLayer())
+                        continue;
+                }
+                // Through temporary names, so that l2->l3 and l3->l4 work together.
+                List<int> changed = Enumerable.Range(0, selectedLayer.Count).Where(i => selectedLayer[i] != selnewLayer[i]).ToList();
+                string rename = "matrix_rename_layer,job=" + job + ",matrix=matrix,layer=";
+                foreach (int i in changed)
+                    Gen.GEN.Com(rename + selectedLayer[i] + ",new_name=" + selectedLayer[i] + "_tmp");
+                foreach (int i in changed)
+                    Gen.GEN.Com(rename + selectedLayer[i] + "_tmp,new_name=" + selnewLayer[i]);
+                if (radioButton8.Checked || selectedLayer.Count == 0)
+                    continue;
+                List<string> rows = new List<string>(gROWname);
+                int top = selectedLayer.Min(l => rows.IndexOf(l));
+                for (int k = 0; k < selectedLayer.Count; k++)
+                {
+                    int row = rows.IndexOf(selectedLayer[k]);
+                    if (row == top + k)
+                        continue;
+                    Gen.GEN.Com("matrix_move_row,job=" + job + ",matrix=matrix,row=" + (row + 1) + ",ins_row=" + (top + k + 1));
+                    rows.RemoveAt(row);
+                    rows.Insert(top + k, selectedLayer[k]);
+                }
+            }
+            GetMatrixInfo(JOB);
+            GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -387,6 +425,20 @@ namespace LayerRenameSort
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool GetGridNewLayer()
         {
+            selectedLayer = new List<string>();
+            selnewLayer.Clear();
+            foreach (DataGridViewRow row in dataGridView1.Rows)
+            {
+                string layer = Convert.ToString(row.Cells[0].Value);
+                string name = Convert.ToString(row.Cells[1].Value).Trim();
+                if (name == "" || selnewLayer.Contains(name) || (gROWname.Contains(name) && !LayerlistOLD.Contains(name)))
+                {
+                    MessageBox.Show("Layer " + layer + ": the new name \"" + name + "\" is empty, given twice or taken.");
+                    return false;
+                }
+                selectedLayer.Add(layer);
+                selnewLayer.Add(name);
+            }
             return true;
         }
 

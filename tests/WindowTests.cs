@@ -31,6 +31,12 @@ namespace LayerRenameSort.Tests
             Control<RadioButton>(name).Checked = true;
         }
 
+        private static string Rows(string job)
+        {
+            Assert.True(MainForm.GetMatrixInfo(job));
+            return string.Join(" ", MainForm.gROWname);
+        }
+
         [Fact]
         public void LoadingTheDemoJobProposesNames()
         {
@@ -67,6 +73,54 @@ namespace LayerRenameSort.Tests
         {
             Control<Button>("button2").PerformClick();
             Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void RenameRenamesAndSortsTheJobInTheHost()
+        {
+            Control<Button>("button1").PerformClick();
+            Assert.Equal("l1>l1 l2>l2 l3>l3 l4>l4 drl1>drl1 drl2>drl2 rout1>rout1", Grid());
+            Assert.Equal("ss_top sm_top l1 l2 l3 l4 drl1 drl2 rout1 sm_bot notes", Rows("demo"));
+            Assert.Equal("solder_mask", MainForm.gROWlayer_type[9]);
+        }
+
+        [Fact]
+        public void RenameSwapsHandEditedNamesAndNoSortKeepsTheRows()
+        {
+            Choose("radioButton8");
+            Choose("radioButton2");
+            DataGridView grid = Control<DataGridView>("dataGridView1");
+            grid.Rows[0].Cells[1].Value = "bottom";
+            grid.Rows[3].Cells[1].Value = " top ";
+            Control<Button>("button1").PerformClick();
+            Assert.Equal("ss_top sm_top bottom l2 l3 top sm_bot drill outline via notes", Rows("demo"));
+        }
+
+        [Fact]
+        public void AWrongNewNameShowsAMessageAndRenamesNothing()
+        {
+            foreach (string name in new[] { " ", "l2", "sm_top" })
+            {
+                Control<Button>("button3").PerformClick();
+                Control<DataGridView>("dataGridView1").Rows[0].Cells[1].Value = name;
+                int shown = 0;
+                Timer timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => !(f is MainForm)).ToList().ForEach(f => { f.Close(); shown++; });
+                timer.Start();
+                Control<Button>("button1").PerformClick();
+                timer.Stop();
+                Assert.Equal(1, shown);
+            }
+            Assert.Equal("ss_top sm_top top gnd2 sig3 bottom sm_bot drill outline via notes", Rows("demo"));
+        }
+
+        [Fact]
+        public void RenameAlsoRenamesTheSelectedJobs()
+        {
+            Control<CheckBox>("checkBox1").Checked = true;
+            Control<ListBox>("listBox1").SelectedItems.Add("demo2");
+            Control<Button>("button1").PerformClick();
+            Assert.Equal("silk l1 l2 l3 l4 l5 drl1 rout1 mask info", Rows("demo2"));
         }
     }
 }
