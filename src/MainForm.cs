@@ -570,6 +570,7 @@ namespace LayerRenameSort
             checkBox1.AutoSize = true;
             checkBox1.Text = "Also rename the selected jobs";
             button3.Location = new Point(12, 455);
+            button3.Size = new Size(90, 23);
             button3.Text = "Apply names";
             button3.Click += button3_Click;
             button1.Location = new Point(110, 455);
