@@ -146,7 +146,7 @@ namespace LayerRenameSort
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void MainForm_Load(object a, EventArgs b)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             textBox1.Text = JOB;
             textBox2.Text = STEP;
@@ -158,7 +158,7 @@ namespace LayerRenameSort
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void button1_Click(object a, EventArgs b)
+        private void button1_Click(object sender, EventArgs e)
         {
             if (!GetGridNewLayer())
                 return;
@@ -201,7 +201,7 @@ namespace LayerRenameSort
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void button2_Click(object a, EventArgs b)
+        private void button2_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -363,61 +363,61 @@ namespace LayerRenameSort
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void button3_Click(object a, EventArgs b)
+        private void button3_Click(object sender, EventArgs e)
         {
             GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void radioButton1_CheckedChanged(object a, EventArgs b)
+        private void radioButton1_CheckedChanged(object sender, EventArgs e)
         {
             GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void radioButton2_CheckedChanged(object a, EventArgs b)
+        private void radioButton2_CheckedChanged(object sender, EventArgs e)
         {
             GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void radioButton3_CheckedChanged(object a, EventArgs b)
+        private void radioButton3_CheckedChanged(object sender, EventArgs e)
         {
             GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void radioButton4_CheckedChanged(object a, EventArgs b)
+        private void radioButton4_CheckedChanged(object sender, EventArgs e)
         {
             GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void radioButton5_CheckedChanged(object a, EventArgs b)
+        private void radioButton5_CheckedChanged(object sender, EventArgs e)
         {
             GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void radioButton6_CheckedChanged(object a, EventArgs b)
+        private void radioButton6_CheckedChanged(object sender, EventArgs e)
         {
             GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void radioButton7_CheckedChanged(object a, EventArgs b)
+        private void radioButton7_CheckedChanged(object sender, EventArgs e)
         {
             GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void radioButton8_CheckedChanged(object a, EventArgs b)
+        private void radioButton8_CheckedChanged(object sender, EventArgs e)
         {
             GetFormInfoChangeToNewLayer();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void radioButton9_CheckedChanged(object a, EventArgs b)
+        private void radioButton9_CheckedChanged(object sender, EventArgs e)
         {
             GetFormInfoChangeToNewLayer();
         }
