@@ -353,12 +353,12 @@ namespace LayerRenameSort
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public static void AutoChangeToNewLayer(List<string> layerlist, string type)
+        public static void AutoChangeToNewLayer(List<string> layerlist, string stem)
         {
             for (int i = 0; i < layerlist.Count; i++)
             {
                 int place = signalLayerList.IndexOf(layerlist[i]);
-                selnewLayer.Add(type + (place >= 0 ? place + 1 : i + 1));
+                selnewLayer.Add(stem + (place >= 0 ? place + 1 : i + 1));
             }
         }
 
