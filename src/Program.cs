@@ -49,7 +49,7 @@ namespace LayerRenameSort
             Application.EnableVisualStyles();
             // The window opens only after every query above has run. This is also the first use of
             // MainForm, which triggers its static initializers.
-            Application.Run(new LayerRenameSort.MainForm());
+            Application.Run(new MainForm());
         }
     }
 }
